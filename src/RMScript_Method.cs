@@ -510,6 +510,7 @@ public partial class RMScript : RandomMap
         stoneMine.AddConstraint(avoidAll);
         stoneMine.AddConstraint(avoidQuestTarget);
         stoneMine.AddConstraint(stoneVsStone);
+        stoneMine.AddConstraint(avoidNuggets);
         stoneMine.PlaceAtLoc(0, 0.5f, 0.1f, stoneCount);
         stoneMine.PlaceAtLoc(0, 0.1f, 0.5f, stoneCount);
         stoneMine.PlaceAtLoc(0, 0.3f, 0.1f, stoneCount);
@@ -565,7 +566,7 @@ public partial class RMScript : RandomMap
         }
         SetStatusText("", 0.89f);
 
-        // Each of the 45 clusters on Standard holds 3 straggler trees within 8 m, with clusters
+        // Each of the 30 clusters on Standard holds 3 straggler trees within 8 m, with clusters
         // kept 20 m apart.
         int treeCount = 15 * m_MapSizeMultiplier;
         ObjectDef trees = new ObjectDef("Trees");
@@ -576,6 +577,7 @@ public partial class RMScript : RandomMap
         trees.AddConstraint(treeClusterVsTreeCluster);
         trees.AddConstraint(avoidAll);
         trees.AddConstraint(avoidNuggets);
+        trees.AddConstraint(avoidQuestTarget);
         trees.PlaceAtLoc(0, 0.5f, 0.5f, treeCount);
         SetStatusText("", 0.92f);
 
@@ -600,9 +602,8 @@ public partial class RMScript : RandomMap
         {
             GenerateNuggetsAwayFromPlayer(m_MapSize, playerClass, questTargetClass, cliffClass, false);
         }
-        // This reads a variable named "IsLEGENDARY", spelled differently from the "IsLegendary"
-        // used above.
-        if (VariableGet("IsLEGENDARY", false))
+        // The same legendary mode makes players 2 and 4 legendary.
+        if (VariableGet("IsLegendary", false))
         {
             UtilsCT_makePlayerLegendary(2);
             UtilsCT_makePlayerLegendary(4);
