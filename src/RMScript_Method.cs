@@ -65,6 +65,7 @@ public partial class RMScript : RandomMap
 
     public void TriggerEffect_ModifyUnit()
     {
+        AddTriggerEffect("Modify Unit");
     }
 
     /// <summary>
@@ -101,13 +102,9 @@ public partial class RMScript : RandomMap
         SetTriggerEffectParamInt("Player", playerID);
     }
 
-    /// <summary>
-    /// This sends the same "Player Destroy All Buildings" effect as
-    /// TriggerEffect_PlayerDestroyAllBuildings.
-    /// </summary>
     public void TriggerEffect_PlayerDestroyAllUnits(int playerID)
     {
-        AddTriggerEffect("Player Destroy All Buildings");
+        AddTriggerEffect("Player Destroy All Units");
         SetTriggerEffectParamInt("Player", playerID);
     }
 
