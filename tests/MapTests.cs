@@ -10,7 +10,7 @@ public class MapTests
     [InlineData("Large", 357, 24)]
     public void MainLaysOutTheMapForEachSize(string mapSize, int mapSide, int forestCount)
     {
-        string[] lines = ScriptOutput.Main("mapSize=" + mapSize);
+        string[] lines = ScriptOutput.RunMain("mapSize=" + mapSize);
 
         Assert.Contains("SetMapSize(" + mapSide + ", " + mapSide + ")", lines);
         Assert.Equal(forestCount, lines.Count(line => line.StartsWith("Area forest")));
@@ -21,15 +21,15 @@ public class MapTests
     [Fact]
     public void PlayerTierFollowsThePlayerLevelUpToTheCap()
     {
-        Assert.Equal("SetTriggerEffectParamInt(Value, 4)", PlayerTier(ScriptOutput.Main()));
-        Assert.Equal("SetTriggerEffectParamInt(Value, 6)", PlayerTier(ScriptOutput.Main("playerLevel=33")));
-        Assert.Equal("SetTriggerEffectParamInt(Value, 8)", PlayerTier(ScriptOutput.Main("playerLevel=50")));
+        Assert.Equal("SetTriggerEffectParamInt(Value, 4)", PlayerTier(ScriptOutput.RunMain()));
+        Assert.Equal("SetTriggerEffectParamInt(Value, 6)", PlayerTier(ScriptOutput.RunMain("playerLevel=33")));
+        Assert.Equal("SetTriggerEffectParamInt(Value, 8)", PlayerTier(ScriptOutput.RunMain("playerLevel=50")));
     }
 
     [Fact]
     public void LegendaryModePlacesLegendaryNuggetsAndMakesPlayersTwoAndFourLegendary()
     {
-        string[] lines = ScriptOutput.Main("IsLegendary=true");
+        string[] lines = ScriptOutput.RunMain("IsLegendary=true");
 
         Assert.Equal(3, lines.Count(line => line.StartsWith("Area legendary nugget")));
         Assert.All(lines.Where(line => line.StartsWith("ObjectDef legendary nugget")), line => Assert.Contains("AddItem(Bear, ", line));
@@ -43,7 +43,7 @@ public class MapTests
     [Fact]
     public void RegularNuggetsFollowTheMapSizeWhenNotLegendary()
     {
-        string[] lines = ScriptOutput.Main("mapSize=large");
+        string[] lines = ScriptOutput.RunMain("mapSize=large");
 
         Assert.EndsWith("PlaceAtLoc(0, 0.5, 0.5, 16)", Assert.Single(lines, line => line.StartsWith("ObjectDef nugget")));
         Assert.DoesNotContain(lines, line => line.StartsWith("Area legendary nugget"));

@@ -10,7 +10,7 @@ using Xunit;
 /// </summary>
 public static class ScriptOutput
 {
-    public static string[] Main(params string[] variables)
+    public static string[] RunMain(params string[] variables)
     {
         RMScript script = new RMScript();
         foreach (string variable in variables)
