@@ -33,7 +33,7 @@ public abstract class RandomMap
     /// <summary>
     /// A call written as its name and its arguments, such as "SetMapSize(309, 309)".
     /// </summary>
-    public static string Format(string call, params object[] args)
+    internal static string Format(string call, params object[] args)
     {
         return call + "(" + string.Join(", ", args.Select(arg => Convert.ToString(arg, CultureInfo.InvariantCulture))) + ")";
     }
